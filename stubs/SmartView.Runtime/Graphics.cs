@@ -30,7 +30,8 @@ namespace Graphics
     }
 
     /// <summary>
-    /// The window of a screen; State says whether it is Normal, Maximized, Minimized or Closed.
+    /// The window of a screen: its size, place and title; the stand-in has no real window to maximize, minimize,
+    /// restore, close or print.
     /// </summary>
     public class GWindow : IGWindow
     {
@@ -39,14 +40,12 @@ namespace Graphics
         public double Left { get; set; }
         public double Top { get; set; }
         public string Title { get; set; }
-        public string State { get; private set; } = "Normal";
-        public List<string> Printed { get; } = new List<string>();
 
-        public void Maximize() { this.State = "Maximized"; }
-        public void Minimize() { this.State = "Minimized"; }
-        public void Restore() { this.State = "Normal"; }
-        public void Close() { this.State = "Closed"; }
-        public void Print(string title) { this.Printed.Add(title); }
+        public void Maximize() { }
+        public void Minimize() { }
+        public void Restore() { }
+        public void Close() { }
+        public void Print(string title) { }
     }
 
     /// <summary>
