@@ -58,10 +58,9 @@ namespace Example
                     Program.PrintScreen();
                     break;
                 case "show":
-                    TagRecord tag = TagTable.Tags[words[1]];
                     foreach (PropertyInfo field in typeof(TagRecord).GetProperties())
                     {
-                        Console.WriteLine(field.Name + ": " + field.GetValue(tag));
+                        Console.WriteLine(field.Name + ": " + TagTable.Read(words[1] + "." + field.Name));
                     }
                     break;
                 default:

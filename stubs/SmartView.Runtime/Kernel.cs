@@ -48,7 +48,10 @@ namespace Kernel
         private static PropertyInfo Member(string path, out TagRecord tag)
         {
             string[] parts = path.Split('.', 2);
-            tag = TagTable.Tags[parts[0]];
+            if (!TagTable.Tags.TryGetValue(parts[0], out tag))
+            {
+                throw new KeyNotFoundException("The tag table has no tag " + parts[0]);
+            }
             string memberName = parts.Length > 1 ? parts[1] : "Value";
             return typeof(TagRecord).GetProperty(memberName) ?? throw new KeyNotFoundException("Tag " + parts[0] + " has no member " + memberName);
         }
