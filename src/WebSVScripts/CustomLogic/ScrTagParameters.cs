@@ -1340,8 +1340,8 @@ namespace SmartView.CustomLogic
         /// </summary> 
         public void Button8_MouseUp(ILogicalUnit sender)
         {
-            string tagEngUnit = this.Tag.GetMember(".Name").Value + ".RetentiveValue";
-            PHIFunctionLibrary.Libs.SVTags.ChangeTagProperty(tagEngUnit, this.CheckBox1.IsChecked);
+            string tagRetentiveValue = this.Tag.GetMember(".Name").Value + ".RetentiveValue";
+            PHIFunctionLibrary.Libs.SVTags.ChangeTagProperty(tagRetentiveValue, this.CheckBox1.IsChecked);
         }
 
         #endregion
