@@ -487,8 +487,8 @@ namespace SmartView.CustomLogic
                 do
                 {
                     onScreenTagChanging = current;
-                    ScreenTagChangingHandler onScreenTagChanged2 = (ScreenTagChangingHandler)Delegate.Combine(onScreenTagChanging, value);
-                    current = System.Threading.Interlocked.CompareExchange<ScreenTagChangingHandler>(ref this.ScreenTagChangingHandler, onScreenTagChanged2, onScreenTagChanging);
+                    ScreenTagChangingHandler onScreenTagChanging2 = (ScreenTagChangingHandler)Delegate.Combine(onScreenTagChanging, value);
+                    current = System.Threading.Interlocked.CompareExchange<ScreenTagChangingHandler>(ref this.ScreenTagChangingHandler, onScreenTagChanging2, onScreenTagChanging);
                 }
                 while (current != onScreenTagChanging);
             }
